@@ -1,0 +1,37 @@
+using UnityEngine;
+using System;
+
+public class kidposition : MonoBehaviour {
+
+	public GameObject kid;
+       public GameObject kid2;
+	   public GameObject kid3;
+	   public GameObject kid4;
+	
+	
+	
+	void Awake () {
+     
+		// The integer Range excludes its max, so 0 to 3 activates exactly one of the four kids.
+		int speed = UnityEngine.Random.Range(0,4);
+
+		  if (speed == 0)
+       {
+           kid.gameObject.SetActive(true);
+       }
+         if (speed == 1)
+       {
+           kid2.gameObject.SetActive(true);
+       }
+        if (speed == 2)
+       {
+           kid3.gameObject.SetActive(true);
+       }
+        if (speed == 3)
+       {
+           kid4.gameObject.SetActive(true);
+       }
+			
+		
+	}
+}
