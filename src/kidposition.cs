@@ -13,21 +13,21 @@ public class kidposition : MonoBehaviour {
 	void Awake () {
      
 		// The integer Range excludes its max, so 0 to 3 activates exactly one of the four kids.
-		int speed = UnityEngine.Random.Range(0,4);
+		int spot = UnityEngine.Random.Range(0,4);
 
-		  if (speed == 0)
+		  if (spot == 0)
        {
            kid.gameObject.SetActive(true);
        }
-         if (speed == 1)
+         if (spot == 1)
        {
            kid2.gameObject.SetActive(true);
        }
-        if (speed == 2)
+        if (spot == 2)
        {
            kid3.gameObject.SetActive(true);
        }
-        if (speed == 3)
+        if (spot == 3)
        {
            kid4.gameObject.SetActive(true);
        }
