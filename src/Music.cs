@@ -53,11 +53,9 @@ public class Music : MonoBehaviour
 	void Update()
 	{
 		
-		  var scene = SceneManager.GetActiveScene();
-		  var name = scene.name;
 // In "Loading" this object is destroyed, so music then compares equal to null and a new instance
 // can take over.
-if( name == "Loading")
+if( SceneManager.GetActiveScene().name == "Loading")
 {
 if(PlayerPrefs.GetInt("noads") <= 0)
 	{
