@@ -17,19 +17,19 @@ public class kidposition : MonoBehaviour {
 
 		  if (spot == 0)
        {
-           kid.gameObject.SetActive(true);
+           kid.SetActive(true);
        }
          if (spot == 1)
        {
-           kid2.gameObject.SetActive(true);
+           kid2.SetActive(true);
        }
         if (spot == 2)
        {
-           kid3.gameObject.SetActive(true);
+           kid3.SetActive(true);
        }
         if (spot == 3)
        {
-           kid4.gameObject.SetActive(true);
+           kid4.SetActive(true);
        }
 			
 		

@@ -32,7 +32,6 @@ namespace UnityEngine
 		public bool activeSelf { get; private set; } = true;
 		public bool activeInHierarchy => activeSelf;
 		public Transform transform { get; }
-		public GameObject gameObject => this;
 
 		public GameObject()
 		{
